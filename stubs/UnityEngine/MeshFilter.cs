@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.MeshFilter (Unity engine): holds a mesh.
+namespace UnityEngine
+{
+	public class MeshFilter : Component
+	{
+		public Mesh sharedMesh;
+		public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.WaitForSeconds (Unity engine): a coroutine wait in scaled time.
+namespace UnityEngine
+{
+	public class WaitForSeconds
+	{
+		internal float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+}
