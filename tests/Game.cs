@@ -1,0 +1,46 @@
+using System.IO;
+using UnityEngine;
+
+/// <summary>Test helper: a fresh example scene with an empty save folder, driven by the example's own commands.</summary>
+static class Game
+{
+	public static string Folder;
+
+	public static void New()
+	{
+		Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		Restart();
+	}
+
+	/// <summary>A new start in the same save folder.</summary>
+	public static void Restart()
+	{
+		CakeFactory.iCurrentLevel = CakeFactory.iPreviousLevel = CakeFactory.iSelectedRider = -1;
+		TouchZone.bInstructionsDisplayed = false;
+		Program.Start(Folder);
+	}
+
+	public static string Do(params string[] commands)
+	{
+		string last = null;
+		foreach (string c in commands) last = Program.Execute(c);
+		return last;
+	}
+
+	public static T Get<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
+
+	/// <summary>From the pre-menu through the garage (rider selected) to the level select.</summary>
+	public static string ToLevelSelect()
+	{
+		return Do("click GameController StartMenuAnimation", "click GameController ClickPlayFromMenu", "click UI/Garage/Bike SelectRider",
+			"click GameController ClickPlayFromPlayerSelection");
+	}
+
+	/// <summary>The level (an index) unlocked and loaded from the level select.</summary>
+	public static string IntoLevel(int level)
+	{
+		ToLevelSelect();
+		Get<PlayerPrefsData>("Cake").SetUnlockedLevelCount(level);
+		return Do("wait 0.1", "click UI/LevelSelect/" + (level < 10 ? "Set1" : "Set2") + "/Level" + (level + 1) + " LoadLevel");
+	}
+}
