@@ -114,6 +114,8 @@ public static class Program
 		Transform t = go.transform;
 		string text = string.Format("{0}: {1}, position {2}, rotation {3}", go.name, go.activeInHierarchy ? "active" : "inactive", t.position, t.eulerAngles);
 		Rigidbody body = go.GetComponent<Rigidbody>();
+		UISlider slider = go.GetComponent<UISlider>();
+		if (slider != null) text += string.Format(CultureInfo.InvariantCulture, ", value {0:F2}", slider.value);
 		return body == null ? text : text + string.Format(", velocity {0}, angular velocity {1}", body.velocity, body.angularVelocity);
 	}
 

@@ -175,21 +175,21 @@ public class Motorcycle_Controller : MonoBehaviour
         {
             if (!bStuntOn && isControllable)
             {
-                if (Input.GetKeyDown(KeyCode.C))
+                if (Input.GetKeyDown(KeyCode.C) || touchZone.bStunt1)
                 {
                     bStuntOn = true;
                     StartCoroutine(StuntAnimation("ChristIn", "ChristOut", 1));
                     
                     touchZone.bStunt3 = touchZone.bStunt2 = touchZone.bStunt1 = false;
                 }
-                else if (Input.GetKeyDown(KeyCode.X))
+                else if (Input.GetKeyDown(KeyCode.X) || touchZone.bStunt2)
                 {
                     bStuntOn = true;
                     StartCoroutine(StuntAnimation("SupermanIn", "SupermanOut", 2));
 
                     touchZone.bStunt3 = touchZone.bStunt2 = touchZone.bStunt1 = false;
                 }
-                else if (Input.GetKeyDown(KeyCode.Z))
+                else if (Input.GetKeyDown(KeyCode.Z) || touchZone.bStunt3)
                 {
                     bStuntOn = true;
                     StartCoroutine(StuntAnimation("SideKickIn", "SideKickOut", 3));
@@ -197,7 +197,7 @@ public class Motorcycle_Controller : MonoBehaviour
                     touchZone.bStunt3 = touchZone.bStunt2 = touchZone.bStunt1 = false;
                 }
             }
-            if (Input.GetKey(KeyCode.RightArrow))            // if the user is pressing the right arrow key,
+            if (Input.GetKey(KeyCode.RightArrow) || touchZone.bFlipFront)          // if the user is pressing the right arrow key,
             {                                       // lean right
                 right = true;
             }
@@ -205,7 +205,7 @@ public class Motorcycle_Controller : MonoBehaviour
             {
                 right = false;
             }
-            if (Input.GetKey(KeyCode.LeftArrow))           // if the user is pressing the left arrow key,
+            if (Input.GetKey(KeyCode.LeftArrow) || touchZone.bFlipBack)          // if the user is pressing the left arrow key,
             {										// lean left
                 left = true;
             }
@@ -213,7 +213,7 @@ public class Motorcycle_Controller : MonoBehaviour
             {
                 left = false;
             }
-            if (Input.GetKey(KeyCode.UpArrow))				// if the user is pressing the up arrow key,
+            if (Input.GetKey(KeyCode.UpArrow) || touchZone.bAccelerate)				// if the user is pressing the up arrow key,
             {										// accelerate
                 accelerate = true;
             }
@@ -221,7 +221,7 @@ public class Motorcycle_Controller : MonoBehaviour
             {
                 accelerate = false;
             }
-            if (Input.GetKey(KeyCode.DownArrow))              // if the user is pressing the down arrow key,
+            if (Input.GetKey(KeyCode.DownArrow) || touchZone.bBrake)              // if the user is pressing the down arrow key,
             {										// brake
                 brake = true;
             }
@@ -231,7 +231,7 @@ public class Motorcycle_Controller : MonoBehaviour
             }
             
         }
-        else if (isReady && !cakeFactory.GetFinishStatus() && Input.GetKey(KeyCode.UpArrow))
+        else if (isReady && !cakeFactory.GetFinishStatus() && (Input.GetKey(KeyCode.UpArrow) || touchZone.bAccelerate))
         {
             isControllable = true;
             tCameraTarget.GetComponent<CameraTarget>().SetInitialCamera();
@@ -392,6 +392,7 @@ public class Motorcycle_Controller : MonoBehaviour
         }
 
         pitch = Mathf.Clamp(pitch - Time.deltaTime * 2, 0.5f, 1.8f);
+        audioSource.pitch = pitch;
 
         // Touching down (inAir false) while a stunt is still running counts as a crash. inAir is
         // only refreshed in FixedUpdate while the bike is controllable.

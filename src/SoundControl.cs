@@ -44,6 +44,8 @@ public class SoundControl : MonoBehaviour {
 	//sliders
 		soundSlider.value = fSoundLevel;
 		musicSlider.value = fMusicLevel;
+		qualitySlider.value = iQualityLevel / 5f;
+		QualitySettings.SetQualityLevel(iQualityLevel);
 		
 		// These calls also write the levels back to PlayerPrefs, which needs playerPrefsData set
 		// above.

@@ -43,4 +43,21 @@ static class Game
 		Get<PlayerPrefsData>("Cake").SetUnlockedLevelCount(level);
 		return Do("wait 0.1", "click UI/LevelSelect/" + (level < 10 ? "Set1" : "Set2") + "/Level" + (level + 1) + " LoadLevel");
 	}
+
+	/// <summary>Level 2 (index 1, no instructions) loaded with the camera sweep skipped, ready to ride.</summary>
+	public static void Ready()
+	{
+		IntoLevel(1);
+		Do("click CameraLust ReadyToPlay");
+	}
+
+	/// <summary>Riding level 2: ready, then the first Up press.</summary>
+	public static void Riding()
+	{
+		Ready();
+		Do("hold UpArrow 0.02");
+	}
+
+	public static SoundControl Sound { get { return Get<SoundControl>("Sound"); } }
+	public static Rigidbody Body(string part) { return Get<Rigidbody>("Stigma(Clone)/" + part); }
 }
