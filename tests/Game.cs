@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>Test helper: a fresh example scene with an empty save folder, driven by the example's own commands.</summary>
@@ -12,11 +15,20 @@ static class Game
 		Restart();
 	}
 
-	/// <summary>A new start in the same save folder.</summary>
+	static readonly Dictionary<FieldInfo, object> initialStatics = new Dictionary<FieldInfo, object>();
+
+	static Game()
+	{
+		foreach (Type type in typeof(TouchZone).Assembly.GetTypes())
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly) initialStatics[f] = f.GetValue(null);
+	}
+
+	/// <summary>A new start in the same save folder: the game's statics go back to their initial values, as in a new process.</summary>
 	public static void Restart()
 	{
-		CakeFactory.iCurrentLevel = CakeFactory.iPreviousLevel = CakeFactory.iSelectedRider = -1;
-		TouchZone.bInstructionsDisplayed = false;
+		foreach (KeyValuePair<FieldInfo, object> s in initialStatics)
+			s.Key.SetValue(null, s.Value is Array ? ((Array)s.Value).Clone() : s.Value);
 		Program.Start(Folder);
 	}
 
