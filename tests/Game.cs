@@ -51,8 +51,8 @@ static class Game
 	/// <summary>The level (an index) unlocked and loaded from the level select.</summary>
 	public static string IntoLevel(int level)
 	{
-		ToLevelSelect();
 		Get<PlayerPrefsData>("Cake").SetUnlockedLevelCount(level);
+		ToLevelSelect();
 		return Do("wait 0.1", "click UI/LevelSelect/" + (level < 10 ? "Set1" : "Set2") + "/Level" + (level + 1) + " LoadLevel");
 	}
 
@@ -72,4 +72,10 @@ static class Game
 
 	public static SoundControl Sound { get { return Get<SoundControl>("Sound"); } }
 	public static Rigidbody Body(string part) { return Get<Rigidbody>("Stigma(Clone)/" + part); }
+
+	/// <summary>Puts the bike on the ground: its rear wheel just above the end ramp's main part.</summary>
+	public static void Land()
+	{
+		GameObject.Find("Stigma(Clone)").transform.position = GameObject.Find("RampNormal(Clone)/Ramp_Main").transform.position + new Vector3(1, 1.5f, 0);
+	}
 }
