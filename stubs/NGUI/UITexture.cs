@@ -3,5 +3,4 @@ using UnityEngine;
 
 public class UITexture : MonoBehaviour
 {
-	public Texture mainTexture;
 }

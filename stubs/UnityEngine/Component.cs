@@ -24,6 +24,5 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
 		public Component[] GetComponentsInChildren(Type type) { return owner.GetComponentsInChildren(type); }
-		public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
 	}
 }

@@ -256,14 +256,9 @@ namespace UnityEngine
 			return copy;
 		}
 
-		internal static GameObject Clone(GameObject original)
-		{
-			return Clone(original, original.transform.position, original.transform.rotation);
-		}
-
 		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
 		{
-			GameObject copy = new GameObject(source.name) { active = source.active, tag = source.tag, layer = source.layer };
+			GameObject copy = new GameObject(source.name) { active = source.active, tag = source.tag };
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			copy.transform.localPosition = source.transform.localPosition;

@@ -9,7 +9,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject(string name)
 		{

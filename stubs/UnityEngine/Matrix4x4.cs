@@ -5,8 +5,6 @@ namespace UnityEngine
 	{
 		float[] m; // row-major 4x4
 
-		public float this[int row, int col] { get { return m[row * 4 + col]; } }
-
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
 			Vector3 c0 = q * Vector3.right * s.x, c1 = q * Vector3.up * s.y, c2 = q * Vector3.forward * s.z;

@@ -11,11 +11,5 @@ namespace UnityEngine
 		public int subMeshCount { get { return submeshes.Count; } }
 		public int[] triangles { get { return submeshes[0]; } set { submeshes[0] = value; } }
 		public int[] GetTriangles(int submesh) { return submeshes[submesh]; }
-
-		public void SetTriangles(int[] tris, int submesh)
-		{
-			while (submeshes.Count <= submesh) submeshes.Add(new int[0]);
-			submeshes[submesh] = tris;
-		}
 	}
 }

@@ -11,8 +11,6 @@ namespace UnityEngine
 		/// <summary>A destroyed or missing object tests false, as in Unity.</summary>
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
 
-		public static Object Instantiate(Object original) { return Engine.Clone((GameObject)original); }
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject copy = Engine.Clone((GameObject)original, position, rotation);

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Random (Unity engine): integer and float ranges.
+// Stand-in for UnityEngine.Random (Unity engine): integer ranges.
 namespace UnityEngine
 {
 	public static class Random
@@ -7,6 +7,5 @@ namespace UnityEngine
 
 		/// <summary>Integer range: max is excluded, as in Unity.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 }

@@ -17,7 +17,7 @@ namespace UnityEngine
 
 		static float Scale(ForceMode mode) { return mode == ForceMode.Impulse ? 1 : Engine.FrameTime; }
 
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { velocity += force * Scale(mode); }
+		void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { velocity += force * Scale(mode); }
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { angularVelocity += torque * Scale(mode); }
 
 		public void AddForceAtPosition(Vector3 force, Vector3 point, ForceMode mode = ForceMode.Force)

@@ -6,6 +6,5 @@ namespace UnityEngine
 		/// <summary>Engine.FrameTime times timeScale for the frame (Engine.FrameTime inside FixedUpdate).</summary>
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1;
-		public static float time { get { return (float)Engine.scaledTime; } }
 	}
 }
