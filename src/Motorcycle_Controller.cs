@@ -116,7 +116,7 @@ public class Motorcycle_Controller : MonoBehaviour
         frontWheel.GetComponent<Rigidbody>().maxAngularVelocity = speed;
         
         // The bike starts locked. It becomes controllable only through the isReady branch in
-        // Update, when UpArrow is pressed.
+        // Update, when UpArrow or the on-screen accelerate button is pressed.
         isControllable = false;
 
 

@@ -51,6 +51,7 @@ public class FinishTests
 		Assert.Contains("LevelMoney=150", screen);
 		Assert.True(GameObject.Find("UI/LevelComplete/Stars/Star1"));
 		Assert.False(GameObject.Find("UI/LevelComplete/Stars/Star2"));
+		Assert.False(Game.Get<AudioSource>("UI/LevelComplete/Stars/Star0").isPlaying);
 		Game.Do("wait 0.3");
 		Assert.True(Game.Get<AudioSource>("UI/LevelComplete/Stars/Star0").isPlaying);
 		Game.Restart();
