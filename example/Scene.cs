@@ -418,6 +418,7 @@ public static class Scene
 			blink.blink = Label(g + "/Blink", "GARAGE (BLINKING)").gameObject;
 			blink.bikeReady = Label(g + "/BikeReady", "NEW BIKE READY!").gameObject;
 			Make(g + "/BikeReady", typeof(UITexture), typeof(BlinkUITexture));
+			blink.bikeReady.SetActive(false);
 			Label("UI/" + screen + "/Title", screen == "LevelFail" ? "LEVEL FAILED" : "LEVEL COMPLETE");
 			Label("UI/" + screen + "/Next", screen == "LevelFail" ? "RETRY" : "NEXT");
 			Label("UI/" + screen + "/Home", "HOME");

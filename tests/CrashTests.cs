@@ -23,6 +23,7 @@ public class CrashTests
 		string screen = Game.Do("wait 2");
 		Assert.StartsWith("[LevelFail]", screen);
 		Assert.Contains("Next=RETRY", screen);
+		Assert.False(GameObject.Find("UI/LevelFail/Garage/BikeReady"));
 		Assert.Equal(1f, Time.timeScale);
 	}
 
