@@ -47,13 +47,13 @@ public class PlayerSelection : MonoBehaviour
 	private SoundControl soundControl;
 	
 	/// <summary>
-	/// Static because GarageBlink reads the prices; they are filled only in Start, so they are zero
-	/// until a PlayerSelection has started.
+	/// Static because GarageBlink reads the prices; they are filled only in Awake, so they are zero
+	/// until the garage has first been opened.
 	/// </summary>
 	public static int[] iBikePrice = new int[3];
 	
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		playerPrefsData = GameObject.FindGameObjectWithTag("Cake").GetComponent<PlayerPrefsData>();
 		soundControl = GameObject.FindGameObjectWithTag("Sound").GetComponent<SoundControl>();

@@ -119,7 +119,14 @@ public class TouchZone : MonoBehaviour
                     //Don't do anything, Unity handles this
                     break;
                 case MenuState.Instructions:
-                    CloseInstructions();
+                    if (instructionsPlay.activeSelf)
+                    {
+                        PlayInstructions();
+                    }
+                    else
+                    {
+                        CloseInstructions();
+                    }
                     break;
                 case MenuState.PlayerSelection:
                     ClickHome();
@@ -143,7 +150,7 @@ public class TouchZone : MonoBehaviour
                     Resume();
                     break;
                 case MenuState.Settings:
-                    ClickHome();
+                    ExitSettings();
                     break;
             }
         }

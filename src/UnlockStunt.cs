@@ -9,7 +9,7 @@ public class UnlockStunt : MonoBehaviour
 	public GameObject newStunt;
 	
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		newStunt.SetActive(false);
 	}

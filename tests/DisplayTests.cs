@@ -44,6 +44,8 @@ public class DisplayTests
 		Assert.Contains("Stunt1=STUNT 1", screen);
 		Assert.Contains("NewStunt=NEW STUNT!", screen);
 		Assert.DoesNotContain("NewStunt=", Game.Do("click GameController Pause", "click GameController Reset"));
+		Game.Restart();
+		Assert.Contains("NewStunt=NEW STUNT!", Game.IntoLevel(6));
 	}
 
 	[Fact]

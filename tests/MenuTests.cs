@@ -33,6 +33,10 @@ public class MenuTests
 	public void EscapePausesTheRideAndResumesIt()
 	{
 		Game.New();
+		Game.IntoLevel(0);
+		Assert.StartsWith("[InGame]", Game.Do("hold Escape 0.02"));
+		Assert.Equal(1f, Time.timeScale);
+		Game.New();
 		Game.Riding();
 		Assert.StartsWith("[Pause]", Game.Do("hold Escape 0.02"));
 		Assert.StartsWith("[InGame]", Game.Do("hold Escape 0.02"));
@@ -98,9 +102,12 @@ public class MenuTests
 		Assert.False(Game.Sound.gameBGM.isPlaying);
 		Assert.StartsWith("[Settings]", Game.Do("click GameController ClickSettingsFromPause"));
 		Assert.StartsWith("[Pause]", Game.Do("click GameController ExitSettings"));
+		Assert.StartsWith("[Pause]", Game.Do("click GameController ClickSettingsFromPause", "slide UI/Settings/Sound 0.5", "hold Escape 0.02"));
 		Assert.StartsWith("[InGame]", Game.Do("click GameController Resume"));
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Game.Sound.gameBGM.isPlaying);
+		Game.Restart();
+		Assert.Equal(0.5f, SoundControl.fSoundLevel);
 	}
 
 	[Fact]
